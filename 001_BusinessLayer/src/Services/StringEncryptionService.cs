@@ -1,3 +1,6 @@
+using Org.BouncyCastle.Crypto.Digests;
+using Org.BouncyCastle.Crypto.Generators;
+using Org.BouncyCastle.Crypto.Parameters;
 using System.Security.Cryptography;
 using System.Text;
 
@@ -15,11 +18,9 @@ namespace BusinessLayer.Services
             var desiredKeyLength = 16; // Desired key length in bytes
             var hashMethod = HashAlgorithmName.SHA384; // Choose the hashing method
 
-            return Rfc2898DeriveBytes.Pbkdf2(Encoding.Unicode.GetBytes(password),
-                                             emptySalt,
-                                             iterations,
-                                             hashMethod,
-                                             desiredKeyLength);
+            var generator = new Pkcs5S2ParametersGenerator(new Sha384Digest()); // net48: no Pbkdf2(), and its Rfc2898DeriveBytes refuses the empty salt
+            generator.Init(Encoding.Unicode.GetBytes(password), emptySalt, iterations);
+            return ((KeyParameter)generator.GenerateDerivedMacParameters(desiredKeyLength * 8)).GetKey();
         }
 
         private byte[] IV = new byte[]
@@ -51,9 +52,10 @@ namespace BusinessLayer.Services
             using var output = new MemoryStream();
             using var cryptoStream = new CryptoStream(output, aes.CreateEncryptor(), CryptoStreamMode.Write);
 
-            await cryptoStream.WriteAsync(Encoding.Unicode.GetBytes(clearText));
+            var clearBytes = Encoding.Unicode.GetBytes(clearText);
+            await cryptoStream.WriteAsync(clearBytes, 0, clearBytes.Length);
 
-            await cryptoStream.FlushFinalBlockAsync();
+            cryptoStream.FlushFinalBlock();
 
             return output.ToArray();
         }

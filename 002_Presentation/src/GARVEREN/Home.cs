@@ -220,7 +220,7 @@ namespace GARVEREN
                 _havingLicenseUC.RefreshLabels();
                 ShowInMainPanel(_havingLicenseUC, DockStyle.None);
             }
-            else if(e ==DialogResult.Continue)
+            else if(e ==(DialogResult)11) // DialogResult.Continue, which net48 lacks
             {
                 _havingLicenseUC.RefreshLabels();
                 _loginUC.RefreshLabels();

@@ -109,7 +109,6 @@ namespace GARVEREN
             }
             SetStyleToMessageBoxAdv();
 
-            Application.SetHighDpiMode(HighDpiMode.PerMonitorV2);
             // Registered before any Syncfusion control is created.
             SyncfusionLicenseProvider.RegisterLicense("YOUR-SYNCFUSION-LICENSE-KEY");
             // createdNew first holds whether another process's mutex already exists. Only when

@@ -1,4 +1,3 @@
-using Presentation.Services;
 using System;
 using System.IO;
 using System.Reflection;

@@ -1,0 +1,8 @@
+namespace BusinessLayer.Interfaces
+{
+    public interface IConfigurationBusinessLayer
+    {
+        bool ConfigureDate(DateTime updatedSettedTime);
+        DateTime GetEcuDate();
+    }
+}

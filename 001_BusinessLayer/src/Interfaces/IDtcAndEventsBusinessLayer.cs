@@ -1,0 +1,11 @@
+using BusinessLayer.Model;
+
+namespace BusinessLayer.Interfaces
+{
+    public interface IDtcAndEventsBusinessLayer
+    {
+        List<Nm257Translator.Implements.Nm257Translator.DTCDTO> GetEol();
+        EcuStatusDTO GetErrorBits();
+        bool ResetDTC();
+    }
+}

@@ -1,0 +1,9 @@
+using BusinessLayer.Model;
+
+namespace BusinessLayer.Interfaces
+{
+    public interface IMainInfoBusinessLayer
+    {
+        MainInfoDTO GetMainInfo();
+    }
+}

@@ -1,0 +1,6 @@
+namespace BusinessLayer.Interfaces
+{
+    public interface IStatusInfoBusinessLayer
+    {
+    }
+}

@@ -1,0 +1,75 @@
+using BusinessLayer.Interfaces;
+using BusinessLayer.Model;
+using Presentation.Recursos;
+
+namespace Presentation.Views
+{
+  /// <summary>
+  /// Info tab: static data of the ECU (rows 0-7) and its live status (rows 8-19).
+  /// </summary>
+  public partial class InfoUC : UserControl
+  {
+    private readonly IRealTimeBusinessLayer _realTimeBusinessLayer;
+    private readonly IAuthBusinessLayer _authBusinessLayer;
+    // The 100 ms timer may tick again while a slow read is still running.
+    private bool busy;
+
+    public InfoUC(IRealTimeBusinessLayer realTimeBusinessLayer, IAuthBusinessLayer authBusinessLayer)
+    {
+      InitializeComponent();
+      _realTimeBusinessLayer = realTimeBusinessLayer;
+      _authBusinessLayer = authBusinessLayer;
+      RefreshLabels();
+    }
+
+    public void GetStaticInfo()
+    {
+      RealTimeDTO s = _realTimeBusinessLayer.StatusStaticRead();
+      SetValues(0, s.FirmwareVersion, s.HardwareVersion, s.BootLoaderVersion, s.SerialNumber, s.SetPointTyrePressure, s.EolDate, s.ComPort, s.BaudRate);
+    }
+
+    public void UpdateTimer(object sender, EventArgs e)
+    {
+      if (busy) return;
+      busy = true;
+      try
+      {
+        RealTimeDTO s = _realTimeBusinessLayer.StatusLiveRead(true);
+        SetValues(8, s.EcuDate, s.SupplyPressure, s.OutputPressure, s.VehiclePneumaticSuplyStatus, s.TyrePressureStatus,
+          s.ElectrovalveStateError, s.ElectrovalveLifecycleCounter, s.BoosterLifecycleCounter, s.ElectrovalveState,
+          s.CANTermination == "" ? "" : s.CANTermination == "1" ? Resources.Enabled : Resources.Disabled,
+          s.EBSConnection == "" ? "" : s.EBSConnection == "True" ? Resources.Connected : Resources.Disconnected,
+          s.PowerSupply);
+      }
+      finally
+      {
+        busy = false;
+      }
+    }
+
+    private void SetValues(int firstRow, params string[] values)
+    {
+      for (int i = 0; i < values.Length; i++)
+        lblValues[firstRow + i].Text = values[i];
+    }
+
+    /// <summary>
+    /// Nothing on this page depends on the licence level.
+    /// </summary>
+    public void SetAuthorizationInComponents()
+    {
+    }
+
+    public void RefreshLabels()
+    {
+      string[] captions = { Resources.lblFirmwareVersion_Text, Resources.lblHardwareVersion_Text, Resources.lblBootloaderVersion_Text,
+        Resources.lblSerialNumber_Text, Resources.lblSetPointTyrePressure_Text, Resources.lblEolDate_Text, Resources.lblComPort_Text,
+        Resources.lblBaudRate_Text, Resources.lblEcuDate_Text, Resources.lblSupplyPressure_Text, Resources.lblOutputPressure_Text,
+        Resources.lblPneumaticSupplyStatus_Text, Resources.lblTyrePressureStatus_Text, Resources.lblElectrovalveError_Text,
+        Resources.lblElectrovalveCounter_Text, Resources.lblBoosterCounter_Text, Resources.lblElectrovalveState_Text,
+        Resources.lblCanTermination_Text, Resources.lblEbsConnection_Text, Resources.lblPowerSupply_Text };
+      for (int i = 0; i < captions.Length; i++)
+        lblCaptions[i].Text = captions[i];
+    }
+  }
+}
