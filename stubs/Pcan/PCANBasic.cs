@@ -111,7 +111,7 @@ namespace Peak.Can.Basic.BackwardCompatibility
             return Call(true, () =>
             {
                 uint pf = m.ID >> 16 & 0xFF, da = m.ID >> 8 & 0xFF;
-                if (!frames.Any(f => (f.Id & 0xFF) == Ecu) || (da != Ecu && da != 0xFF)) return;
+                if (!frames.Any(f => (f.Id & 0xFF) == Ecu) || (pf < 0xF0 && da != Ecu && da != 0xFF)) return;
                 if (pf == 0xEA)
                 {
                     uint pgn = (uint)(m.DATA[0] | m.DATA[1] << 8 | m.DATA[2] << 16);
@@ -122,6 +122,13 @@ namespace Peak.Can.Basic.BackwardCompatibility
                 {
                     var f = frames.FirstOrDefault(x => (x.Id & 0xFF) == Ecu && Pgn(x.Id) == 0xFEE6);
                     if (f.Data != null) Array.Copy(m.DATA, f.Data, 6);
+                }
+                else if (pf == 0xFF && da == 0x00 && (m.DATA[0] == 0x20 || m.DATA[0] == 0x21))
+                {
+                    // Set (0x20) / cancel (0x21) EOL is recorded in the EOL frame 0xFF04: done flag and user id.
+                    var f = frames.FirstOrDefault(x => (x.Id & 0xFF) == Ecu && Pgn(x.Id) == 0xFF04);
+                    bool set = m.DATA[0] == 0x20;
+                    if (f.Data != null) { f.Data[0] = (byte)(f.Data[0] & 0xFC | (set ? 1 : 0)); f.Data[2] = set ? m.DATA[1] : (byte)0; f.Data[3] = set ? m.DATA[2] : (byte)0; }
                 }
                 else if (pf == 0xDA)
                 {

@@ -87,6 +87,7 @@ namespace BusinessLayer.Implements
                         _realTimeDTO = new RealTimeDTO();
                     
                     }
+                    Thread.Sleep(TimeToSleepThread);
 
             } while (!StopReading);
         }
