@@ -1,0 +1,168 @@
+using System.Reflection;
+using BusinessLayer.Interfaces;
+using BusinessLayer.Model;
+using GARVEREN;
+using Presentation.Views;
+using Xunit;
+
+namespace Tests
+{
+    public class PresentationTests
+    {
+        private static T Field<T>(object owner, string name) =>
+            (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).GetValue(owner);
+
+        private static IEnumerable<Control> All(Control root) => root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        private static List<string> Texts(Control root) => All(root).Select(c => c.Text).ToList();
+
+        private static void Click(object owner, string button) => Field<Button>(owner, button).PerformClick();
+
+        private static IServiceProvider WithLevel(int level, string ecu = Support.Ecu)
+        {
+            var services = Support.Services(ecu);
+            services.Get<IAuthBusinessLayer>().license = new License { UserId = "7", Level = level };
+            return services;
+        }
+
+        [Fact]
+        public void WithoutLicenceHomeShowsActivationAndGuestOpensLevelZero()
+        {
+            var services = Support.Services();
+            var home = services.Get<Home>();
+            home.Show();
+            var activation = Field<ActivationUC>(home, "_activationUC");
+            Assert.Same(Field<Panel>(home, "mainPanel"), activation.Parent);
+            Assert.False(home.tableLayoutPanel.Enabled);
+
+            activation.btnGuest.PerformClick();
+            Assert.Null(activation.Parent);
+            Assert.True(home.tableLayoutPanel.Enabled);
+            Assert.Equal(0, services.Get<IAuthBusinessLayer>().license.Level);
+        }
+
+        [Fact]
+        public void InfoShowsTheStaticAndLiveValues()
+        {
+            var info = Support.Services().Get<InfoUC>();
+            info.GetStaticInfo();
+            info.UpdateTimer(null, EventArgs.Empty);
+            var texts = Texts(info);
+            Assert.Contains("1.2.34", texts);
+            Assert.Contains("24110815", texts);
+            Assert.Contains("EoL not realised", texts);
+            Assert.Contains("38211", texts);
+            Assert.Contains("20-01-2025 08:15:00", texts);
+        }
+
+        [Fact]
+        public void RealTimeShowsPressuresAfterStartReading()
+        {
+            var realTime = Support.Services().Get<RealTimeUC>();
+            realTime.startReading();
+            try
+            {
+                Assert.True(Support.PumpUntil(() => { realTime.UpdateTimer(null, EventArgs.Empty); return Texts(realTime).Any(t => t.Contains(8.2f.ToString())); }, 10));
+                Assert.Contains(Texts(realTime), t => t.Contains(8.5f.ToString()));
+            }
+            finally { realTime.abortReading(); }
+        }
+
+        [Fact]
+        public void EventsGroupsTheDtcsAndResetsThem()
+        {
+            var events = WithLevel(1).Get<EventsUC>();
+            events.InitialValuesEvents();
+            events.UpdateDtc();
+            var rows = (List<DtcAndEventRowDTO>)Field<DataGridView>(events, "dgvEvents").DataSource;
+            // The active DTC and error bit 0 are the same fault: one row, two occurrences.
+            Assert.Equal(new[] { 2, 1, 1 }, rows.Select(r => r.Occurrences));
+            Assert.Equal("Active", rows[0].StatusOfDtc);
+
+            var boxes = Support.Answering(DialogResult.Yes, () => Click(events, "btnReset"));
+            Assert.Equal(new[] { "Are you sure you want to clear all logs and errors?", "The DTC logs have been cleared." }, boxes);
+            rows = (List<DtcAndEventRowDTO>)Field<DataGridView>(events, "dgvEvents").DataSource;
+            Assert.Equal(new[] { 1, 1 }, rows.Select(r => r.Occurrences));
+        }
+
+        [Fact]
+        public void ConfigurationSavesANewSetPointAndReadsItBack()
+        {
+            var services = WithLevel(1);
+            var configuration = services.Get<ConfigurationUC>();
+            configuration.SetAuthorizationInComponents();
+            configuration.GetInitialValues();
+            configuration.StartTimerDateTime();
+            Assert.Equal(8.5m, configuration.numPSetPoint.Value);
+            Assert.True(configuration.numPSetPoint.Enabled);
+
+            configuration.numPSetPoint.Value = 8.1m;
+            var boxes = Support.Answering(DialogResult.OK, () => Click(configuration, "btnSaveChanges"));
+            Assert.Equal("The set tyre pressure has been updated successfully: " + 8.1f + " BAR.", boxes.Last());
+            Assert.Equal(8.1f, services.Get<IEoLBusinessLayer>().RequestTirePressure().value);
+        }
+
+        [Fact]
+        public void SignUpWritesTheKeyFiles()
+        {
+            var home = Support.Services().Get<Home>();
+            home.Show();
+            Click(Field<ActivationUC>(home, "_activationUC"), "btnActivate");
+            var login = Field<LoginUC>(home, "_loginUC");
+            Assert.Same(Field<Panel>(home, "mainPanel"), login.Parent);
+            Field<TextBox>(login, "tbFirstName").Text = "Ana";
+            Field<TextBox>(login, "tbCompanyName").Text = "Trailers SA";
+
+            var boxes = Support.Answering(DialogResult.OK, () => Click(login, "btnSignUp"));
+            string desktopFile = Path.Combine(Support.Home, "Desktop", "GARVEREN-key.csv");
+            Assert.Contains(boxes, b => b.Contains(desktopFile));
+            Assert.Contains(",Ana,", File.ReadAllText(desktopFile));
+            Assert.True(File.Exists(Path.Combine(Support.AppPath, "GARVEREN-key.json")));
+        }
+
+        [Fact]
+        public void TestPageRunsTheEndOfLineStepsUpToTheLockDialog()
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            // No error bits: the electrical components pass.
+            var test = WithLevel(1, Support.Ecu.Replace("18FF05CF 03 54 41 FC 01 00 10 00", "18FF05CF 03 54 41 FC 00 00 00 00")).Get<TestUC>();
+            int headerOff = 0, headerOn = 0;
+            test.DisableHeader += () => headerOff++;
+            test.EnableHeader += () => headerOn++;
+            test.InitialValuesTest();
+            LockTirePressure shown = null;
+
+            Support.Answering(form =>
+            {
+                if (form is SetCustomPressure pressure) { pressure.SelectedValue = 8.0f; return DialogResult.OK; }
+                if (form is LockTirePressure lockDialog) { shown = lockDialog; return DialogResult.Cancel; }
+                return DialogResult.OK;
+            }, () =>
+            {
+                Click(test, "btnStart");
+                Assert.True(Support.PumpUntil(() => headerOn == 1, 300));
+            });
+
+            var steps = (List<PdfListObject>)Field<DataGridView>(test, "dgvTest").DataSource;
+            Assert.True(shown != null, string.Join("; ", steps.Select(s => s.Description + " " + s.Status)));
+            Assert.Equal(1, headerOff);
+            Assert.Equal(6, steps.Count);
+            Assert.All(steps, s => Assert.Equal(1, s.Status));
+        }
+
+        [Fact]
+        public void ConnectionLightFollowsTheAdapter()
+        {
+            var services = Support.Services();
+            var home = services.Get<Home>();
+            home.Show();
+            var light = Field<Panel>(home, "PanelConnectionStatus");
+            Func<Color> colour = () => ((Bitmap)light.BackgroundImage).GetPixel(light.BackgroundImage.Width / 2, light.BackgroundImage.Height / 2);
+            Assert.True(colour().G > colour().R);
+            Field<ActivationUC>(home, "_activationUC").btnGuest.PerformClick();
+
+            File.Delete(Environment.GetEnvironmentVariable("PCAN_STANDIN"));
+            Assert.True(Support.PumpUntil(() => colour().R > colour().G, 10));
+        }
+    }
+}
