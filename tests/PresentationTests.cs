@@ -164,5 +164,21 @@ namespace Tests
             File.Delete(Environment.GetEnvironmentVariable("PCAN_STANDIN"));
             Assert.True(Support.PumpUntil(() => colour().R > colour().G, 10));
         }
+
+        [Fact]
+        public void SpanishCultureReadsPagesAndFaultsInSpanish()
+        {
+            var before = Thread.CurrentThread.CurrentUICulture;
+            Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("es-ES");
+            try
+            {
+                var activation = Support.Services().Get<ActivationUC>();
+                Assert.Equal("Invitado", activation.btnGuest.Text);
+                activation.RefreshLabels();
+                Assert.Equal("Activar", Field<Button>(activation, "btnActivate").Text);
+                Assert.Equal("¿Presión de entrada baja?\r", new EcuStatusDTO { ErrorBits = "1" }.ActiveError);
+            }
+            finally { Thread.CurrentThread.CurrentUICulture = before; }
+        }
     }
 }
