@@ -10,15 +10,13 @@ namespace Presentation.Views
   public partial class InfoUC : UserControl
   {
     private readonly IRealTimeBusinessLayer _realTimeBusinessLayer;
-    private readonly IAuthBusinessLayer _authBusinessLayer;
     // The 100 ms timer may tick again while a slow read is still running.
     private bool busy;
 
-    public InfoUC(IRealTimeBusinessLayer realTimeBusinessLayer, IAuthBusinessLayer authBusinessLayer)
+    public InfoUC(IRealTimeBusinessLayer realTimeBusinessLayer)
     {
       InitializeComponent();
       _realTimeBusinessLayer = realTimeBusinessLayer;
-      _authBusinessLayer = authBusinessLayer;
       RefreshLabels();
     }
 

@@ -11,13 +11,11 @@ namespace Presentation.Views
   public partial class RealTimeUC : UserControl
   {
     private readonly IRealTimeBusinessLayer _realTimeBusinessLayer;
-    private readonly IAuthBusinessLayer _authBusinessLayer;
 
-    public RealTimeUC(IRealTimeBusinessLayer realTimeBusinessLayer, IAuthBusinessLayer authBusinessLayer)
+    public RealTimeUC(IRealTimeBusinessLayer realTimeBusinessLayer)
     {
       InitializeComponent();
       _realTimeBusinessLayer = realTimeBusinessLayer;
-      _authBusinessLayer = authBusinessLayer;
       RefreshLabels();
     }
 
