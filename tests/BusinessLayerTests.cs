@@ -108,9 +108,9 @@ namespace Tests
             var done = eol.SuccesfulEOLTests();
             Assert.True(done.responseStatus);
             Assert.Equal(42f, done.value);
-            Assert.StartsWith("ID: 42 - ", services.Get<IRealTimeBusinessLayer>().StatusStaticRead().EolDate);
+            Assert.StartsWith("ID: 42 - Date " + DateTime.Now.ToString("dd-MM-yyyy"), services.Get<IRealTimeBusinessLayer>().StatusStaticRead().EolDate);
 
-            eol.CancelEoLTest();
+            Assert.True(eol.CancelEoLTest().responseStatus);
             Assert.Equal("EoL not realised", services.Get<IRealTimeBusinessLayer>().StatusStaticRead().EolDate);
         }
 
@@ -181,6 +181,10 @@ namespace Tests
             Assert.False(realTime.CheckTirePilot());
             Assert.Equal(new DateTime(), services.Get<IConfigurationBusinessLayer>().GetEcuDate());
             Assert.False(services.Get<IEoLBusinessLayer>().CheckConnectionToIpIQ().responseStatus);
+            var read = services.Get<IEoLBusinessLayer>().RequestTirePressure();
+            Assert.False(read.responseStatus);
+            Assert.Equal(DeviceConstants.RESPONSE_NOT_FOUND_EXCEPTION, read.message);
+            Assert.Equal("", realTime.StatusStaticRead().SetPointTyrePressure);
 
             // The file goes away: the adapter counts as unplugged and the reads come back empty.
             Support.UseEcu(null);

@@ -121,7 +121,7 @@ namespace Tests
         }
 
         [Fact]
-        public void TestPageRunsTheEndOfLineStepsUpToTheLockDialog()
+        public void TestPageRunsTheEndOfLineStepsAndRepeatsThemFromTheLockDialog()
         {
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             // No error bits: the electrical components pass.
@@ -130,12 +130,16 @@ namespace Tests
             test.DisableHeader += () => headerOff++;
             test.EnableHeader += () => headerOn++;
             test.InitialValuesTest();
-            LockTirePressure shown = null;
+            var shown = new List<LockTirePressure>();
 
+            // The first lock dialog is answered with Repeat EoL, the second is confirmed.
             Support.Answering(form =>
             {
                 if (form is SetCustomPressure pressure) { pressure.SelectedValue = 8.0f; return DialogResult.OK; }
-                if (form is LockTirePressure lockDialog) { shown = lockDialog; return DialogResult.Cancel; }
+                if (!(form is LockTirePressure lockDialog)) return DialogResult.OK;
+                if (!shown.Contains(lockDialog)) shown.Add(lockDialog);
+                if (shown.Count == 1) { Click(lockDialog, "btnRepeatEoLTest"); return DialogResult.None; }
+                lockDialog.ConfirmationValue = true;
                 return DialogResult.OK;
             }, () =>
             {
@@ -144,10 +148,11 @@ namespace Tests
             });
 
             var steps = (List<PdfListObject>)Field<DataGridView>(test, "dgvTest").DataSource;
-            Assert.True(shown != null, string.Join("; ", steps.Select(s => s.Description + " " + s.Status)));
+            Assert.True(shown.Count == 2, string.Join("; ", steps.Select(s => s.Description + " " + s.Status)));
             Assert.Equal(1, headerOff);
-            Assert.Equal(6, steps.Count);
+            Assert.Equal(7, steps.Count);
             Assert.All(steps, s => Assert.Equal(1, s.Status));
+            Assert.Equal("EoL saved", steps.Last().Description);
         }
 
         [Fact]

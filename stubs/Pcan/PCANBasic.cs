@@ -125,10 +125,14 @@ namespace Peak.Can.Basic.BackwardCompatibility
                 }
                 else if (pf == 0xFF && da == 0x00 && (m.DATA[0] == 0x20 || m.DATA[0] == 0x21))
                 {
-                    // Set (0x20) / cancel (0x21) EOL is recorded in the EOL frame 0xFF04: done flag and user id.
+                    // Set (0x20) / cancel (0x21) EOL is recorded in the EOL frame 0xFF04: both set the flag 516106 to 1 (carried out),
+                    // the set writes the user id into 516108 and the cancel 0; the set also stamps the ECU clock (0xFEE6) into 0xFF0A.
                     var f = frames.FirstOrDefault(x => (x.Id & 0xFF) == Ecu && Pgn(x.Id) == 0xFF04);
                     bool set = m.DATA[0] == 0x20;
-                    if (f.Data != null) { f.Data[0] = (byte)(f.Data[0] & 0xFC | (set ? 1 : 0)); f.Data[2] = set ? m.DATA[1] : (byte)0; f.Data[3] = set ? m.DATA[2] : (byte)0; }
+                    if (f.Data != null) { f.Data[0] = (byte)(f.Data[0] & 0xFC | 1); f.Data[2] = set ? m.DATA[1] : (byte)0; f.Data[3] = set ? m.DATA[2] : (byte)0; }
+                    var clock = frames.FirstOrDefault(x => (x.Id & 0xFF) == Ecu && Pgn(x.Id) == 0xFEE6);
+                    var date = frames.FirstOrDefault(x => (x.Id & 0xFF) == Ecu && Pgn(x.Id) == 0xFF0A);
+                    if (set && clock.Data != null && date.Data != null) Array.Copy(clock.Data, date.Data, 6);
                 }
                 else if (pf == 0xDA)
                 {

@@ -68,7 +68,7 @@ namespace DeviceAccess.Implements
         private IDictionary<int, string> Diagnostic(byte[] request)
         {
             byte[] reply = Request(request);
-            return reply == null ? new Dictionary<int, string>() : translator.DecodeDiagnostic(reply);
+            return reply == null ? new Dictionary<int, string> { [0x1001] = "0" } : translator.DecodeDiagnostic(reply);
         }
 
         private byte[] Request(byte[] request)

@@ -119,13 +119,21 @@ namespace Presentation.Views
         canTermination = "";
       }
 
+      // The lock can be confirmed only while the EoL has not been done yet; then the other button is "Repeat EoL".
+      bool lockAllowed = eolDate == Resources.PresionBloqueada, repeat;
       using (LockTirePressure lockTirePressure = _serviceProvider.GetRequiredService<LockTirePressure>())
       {
-        // The lock can be confirmed only while the EoL has not been done yet.
-        lockTirePressure.Presion(setPoint, eolDate, canTermination, eolDate == Resources.PresionBloqueada);
+        lockTirePressure.Presion(setPoint, eolDate, canTermination, lockAllowed);
         lockTirePressure.ShowDialog();
         if (lockTirePressure.ConfirmationValue)
           Report(Resources.StepEoLSaved, _eolBusinessLayer.SuccesfulEOLTests(), Resources.EoLTestCompleted);
+        repeat = !lockTirePressure.ConfirmationValue && lockAllowed;
+      }
+      if (repeat)
+      {
+        steps.Clear();
+        ShowSteps();
+        await RunEoLTest();
       }
     }
 
