@@ -115,23 +115,23 @@ namespace Peak.Can.Basic.BackwardCompatibility
                 if (pf == 0xEA)
                 {
                     uint pgn = (uint)(m.DATA[0] | m.DATA[1] << 8 | m.DATA[2] << 16);
-                    var f = frames.FirstOrDefault(x => (x.Id & 0xFF) == Ecu && Pgn(x.Id) == pgn);
+                    var f = Frame(pgn);
                     if (f.Data != null) Send(f.Id, f.Data);
                 }
                 else if (pf == 0xD5)
                 {
-                    var f = frames.FirstOrDefault(x => (x.Id & 0xFF) == Ecu && Pgn(x.Id) == 0xFEE6);
+                    var f = Frame(0xFEE6);
                     if (f.Data != null) Array.Copy(m.DATA, f.Data, 6);
                 }
                 else if (pf == 0xFF && da == 0x00 && (m.DATA[0] == 0x20 || m.DATA[0] == 0x21))
                 {
                     // Set (0x20) / cancel (0x21) EOL is recorded in the EOL frame 0xFF04: both set the flag 516106 to 1 (carried out),
                     // the set writes the user id into 516108 and the cancel 0; the set also stamps the ECU clock (0xFEE6) into 0xFF0A.
-                    var f = frames.FirstOrDefault(x => (x.Id & 0xFF) == Ecu && Pgn(x.Id) == 0xFF04);
+                    var f = Frame(0xFF04);
                     bool set = m.DATA[0] == 0x20;
                     if (f.Data != null) { f.Data[0] = (byte)(f.Data[0] & 0xFC | 1); f.Data[2] = set ? m.DATA[1] : (byte)0; f.Data[3] = set ? m.DATA[2] : (byte)0; }
-                    var clock = frames.FirstOrDefault(x => (x.Id & 0xFF) == Ecu && Pgn(x.Id) == 0xFEE6);
-                    var date = frames.FirstOrDefault(x => (x.Id & 0xFF) == Ecu && Pgn(x.Id) == 0xFF0A);
+                    var clock = Frame(0xFEE6);
+                    var date = Frame(0xFF0A);
                     if (set && clock.Data != null && date.Data != null) Array.Copy(clock.Data, date.Data, 6);
                 }
                 else if (pf == 0xDA)
@@ -179,6 +179,9 @@ namespace Peak.Can.Basic.BackwardCompatibility
             for (int i = 0; i < packets; i++)
                 Send(0x1CEBFF00 | sa, new[] { (byte)(i + 1) }.Concat(data.Skip(i * 7).Concat(Enumerable.Repeat((byte)0xFF, 7)).Take(7)).ToArray());
         }
+
+        // The ECU's frame of that PGN in the file (Data null when there is none).
+        private static (uint Id, byte[] Data) Frame(uint pgn) => frames.FirstOrDefault(x => (x.Id & 0xFF) == Ecu && Pgn(x.Id) == pgn);
 
         private static uint Pgn(uint id) => id >> 8 & ((id >> 16 & 0xFF) < 240 ? 0x3FF00u : 0x3FFFFu);
 
