@@ -31,6 +31,7 @@ namespace Tests
             Assert.Equal(8.5f.ToString(), live.SupplyPressure);
             Assert.Equal(8.2f.ToString(), live.OutputPressure);
             Assert.Equal("38211", live.ElectrovalveLifecycleCounter);
+            Assert.Equal("1048577", live.EcuStatus); // error bits 0 and 20
             Assert.Equal("1520", live.BoosterLifecycleCounter);
             Assert.Equal("20-01-2025 08:15:00", live.EcuDate);
             Assert.Equal("1", live.CANTermination);
@@ -84,6 +85,10 @@ namespace Tests
             var date = new DateTime(2026, 5, 17, 13, 45, 21);
             Assert.True(configuration.ConfigureDate(date));
             Assert.Equal(date, configuration.GetEcuDate());
+
+            // A clock with a day but no month (0) reads as no clock.
+            var unset = Support.Services(Support.Ecu.Replace("18FEE6CF 00 0F 08 01", "18FEE6CF 00 0F 08 00")).Get<IConfigurationBusinessLayer>();
+            Assert.Equal(new DateTime(), unset.GetEcuDate());
         }
 
         [Theory]
@@ -185,6 +190,8 @@ namespace Tests
             Assert.False(read.responseStatus);
             Assert.Equal(DeviceConstants.RESPONSE_NOT_FOUND_EXCEPTION, read.message);
             Assert.Equal("", realTime.StatusStaticRead().SetPointTyrePressure);
+            // No firmware version to send with the command: turning inflation off does not throw.
+            Assert.Null(Record.Exception(() => services.Get<IEoLBusinessLayer>().TurnOffInflation()));
 
             // The file goes away: the adapter counts as unplugged and the reads come back empty.
             Support.UseEcu(null);

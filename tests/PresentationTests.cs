@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Reflection;
 using BusinessLayer.Interfaces;
 using BusinessLayer.Model;
@@ -96,10 +97,28 @@ namespace Tests
             Assert.Equal(8.5m, configuration.numPSetPoint.Value);
             Assert.True(configuration.numPSetPoint.Enabled);
 
+            // A digit typed into the set-point passes.
+            var key = new KeyPressEventArgs('8');
+            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(configuration.numPSetPoint, new object[] { key });
+            Assert.False(key.Handled);
+
             configuration.numPSetPoint.Value = 8.1m;
             var boxes = Support.Answering(DialogResult.OK, () => Click(configuration, "btnSaveChanges"));
             Assert.Equal("The set tyre pressure has been updated successfully: " + 8.1f + " BAR.", boxes.Last());
             Assert.Equal(8.1f, services.Get<IEoLBusinessLayer>().RequestTirePressure().value);
+
+            // The CAN termination cannot be read back after the reboot: the save says so.
+            Support.UseEcu(Support.Ecu.Replace("18FF09CF FC 01 FF FF FF FF FF FF", ""));
+            Field<CheckBox>(configuration, "cbCANTermination").Checked = false;
+            Assert.Equal(new[] { "Error" }, Support.Answering(DialogResult.OK, () => Click(configuration, "btnSaveChanges")));
+
+            // Level 2, date picker untouched (it follows the PC clock): nothing to write, no reboot.
+            var level2 = WithLevel(2).Get<ConfigurationUC>();
+            level2.SetAuthorizationInComponents();
+            level2.GetInitialValues();
+            level2.StartTimerDateTime();
+            Support.PumpUntil(() => false, 2);
+            Assert.Empty(Support.Answering(DialogResult.OK, () => Click(level2, "btnSaveChanges")));
         }
 
         [Fact]
@@ -125,7 +144,9 @@ namespace Tests
         {
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             // No error bits: the electrical components pass.
-            var test = WithLevel(1, Support.Ecu.Replace("18FF05CF 03 54 41 FC 01 00 10 00", "18FF05CF 03 54 41 FC 00 00 00 00")).Get<TestUC>();
+            string ecu = Support.Ecu.Replace("18FF05CF 03 54 41 FC 01 00 10 00", "18FF05CF 03 54 41 FC 00 00 00 00");
+            var services = WithLevel(1, ecu);
+            var test = services.Get<TestUC>();
             int headerOff = 0, headerOn = 0;
             test.DisableHeader += () => headerOff++;
             test.EnableHeader += () => headerOn++;
@@ -135,7 +156,8 @@ namespace Tests
             // The first lock dialog is answered with Repeat EoL, the second is confirmed.
             Support.Answering(form =>
             {
-                if (form is SetCustomPressure pressure) { pressure.SelectedValue = 8.0f; return DialogResult.OK; }
+                // The highest set-point the range allows, typed in as a user does.
+                if (form is SetCustomPressure pressure) { Field<NumericUpDown>(pressure, "numPressure").Text = "9" + CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator + "3"; Click(pressure, "btnConfirm"); return DialogResult.None; }
                 if (!(form is LockTirePressure lockDialog)) return DialogResult.OK;
                 if (!shown.Contains(lockDialog)) shown.Add(lockDialog);
                 if (shown.Count == 1) { Click(lockDialog, "btnRepeatEoLTest"); return DialogResult.None; }
@@ -153,6 +175,25 @@ namespace Tests
             Assert.Equal(7, steps.Count);
             Assert.All(steps, s => Assert.Equal(1, s.Status));
             Assert.Equal("EoL saved", steps.Last().Description);
+            Assert.Equal(9.3f, services.Get<IEoLBusinessLayer>().RequestTirePressure().value);
+
+            // The tyre never reaches the set-point (status 0): the inflation step fails and the test ends there.
+            var failing = WithLevel(1, ecu.Replace("18FEC6CF 52 03 34 03 F5", "18FEC6CF 52 03 34 03 F4")).Get<TestUC>();
+            bool ended = false;
+            failing.EnableHeader += () => ended = true;
+            failing.InitialValuesTest();
+            var boxes = Support.Answering(form =>
+            {
+                if (form is SetCustomPressure pressure) pressure.SelectedValue = 8.0f;
+                return DialogResult.OK;
+            }, () =>
+            {
+                Click(failing, "btnStart");
+                Assert.True(Support.PumpUntil(() => ended, 300));
+            });
+            steps = (List<PdfListObject>)Field<DataGridView>(failing, "dgvTest").DataSource;
+            Assert.Equal(new[] { 1, 1, 1, 1, 0 }, steps.Select(s => s.Status));
+            Assert.Equal(new[] { DeviceAccess.DeviceConstants.TYRE_PRESSURE_NOT_REACHED }, boxes);
         }
 
         [Fact]
@@ -166,8 +207,21 @@ namespace Tests
             Assert.True(colour().G > colour().R);
             Field<ActivationUC>(home, "_activationUC").btnGuest.PerformClick();
 
-            File.Delete(Environment.GetEnvironmentVariable("PCAN_STANDIN"));
+            string file = Environment.GetEnvironmentVariable("PCAN_STANDIN");
+            File.Delete(file);
             Assert.True(Support.PumpUntil(() => colour().R > colour().G, 10));
+
+            // The adapter comes back without the TIRE PILOT: the light stays red and the open page stays.
+            File.WriteAllText(file, "18FEC4C8 FF FF FF FF FF FF FF FF");
+            Click(home, "btnLegal");
+            Support.PumpUntil(() => false, 5);
+            Assert.Same(Field<Panel>(home, "mainPanel"), Field<PrivacyPolicyUC>(home, "_privacyPolicyUC").Parent);
+            Assert.True(colour().R > colour().G);
+
+            // The TIRE PILOT answers again: green, and the Info page opens.
+            File.WriteAllText(file, Support.Ecu);
+            Assert.True(Support.PumpUntil(() => colour().G > colour().R, 10));
+            Assert.Same(Field<Panel>(home, "mainPanel"), Field<InfoUC>(home, "_infoUC").Parent);
         }
 
         [Fact]

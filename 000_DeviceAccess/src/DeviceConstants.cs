@@ -16,5 +16,6 @@ namespace DeviceAccess
         public const string LICENCE_INVALID_FORMAT = "The licence user id has an invalid format.";
         public const string LICENCE_DONT_SAVED = "The EoL record could not be saved in the ECU.";
         public const string OUTPUT_PRESSURE_DIFFERENCE = "Output pressure difference";
+        public const string TYRE_PRESSURE_NOT_REACHED = "The tyre pressure was not reached.";
     }
 }

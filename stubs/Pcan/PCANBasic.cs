@@ -42,6 +42,7 @@ namespace Peak.Can.Basic.BackwardCompatibility
         private static Dictionary<byte, (uint Id, int Index)> didCopies;
         private static List<(byte Status, byte[] Dtc)> dtcs;
         private static Dictionary<byte, byte> nrcs;
+        private static (DateTime Time, DateTime At)? clock;
         private static string loaded;
         private static bool initialized, filterOpen = true;
         private static int next;
@@ -122,6 +123,8 @@ namespace Peak.Can.Basic.BackwardCompatibility
                 {
                     var f = Frame(0xFEE6);
                     if (f.Data != null) Array.Copy(m.DATA, f.Data, 6);
+                    byte[] d = m.DATA;
+                    clock = (new DateTime(d[5] + 1985, d[3], d[4] / 4, d[2], d[1], d[0] / 4), DateTime.Now);
                 }
                 else if (pf == 0xFF && da == 0x00 && (m.DATA[0] == 0x20 || m.DATA[0] == 0x21))
                 {
@@ -207,13 +210,24 @@ namespace Peak.Can.Basic.BackwardCompatibility
                 string key = path + "|" + File.GetLastWriteTimeUtc(path).Ticks;
                 if (key != loaded) Load(path, key);
                 if (needsInit && !initialized) return TPCANStatus.PCAN_ERROR_INITIALIZE;
+                Tick();
                 action();
                 return TPCANStatus.PCAN_ERROR_OK;
             }
         }
 
+        // After a Time/Date Adjust the ECU clock runs: 0xFEE6 holds the adjusted time plus the time since.
+        private static void Tick()
+        {
+            var f = Frame(0xFEE6);
+            if (clock == null || f.Data == null) return;
+            DateTime t = clock.Value.Time + (DateTime.Now - clock.Value.At);
+            new[] { (byte)(t.Second * 4), (byte)t.Minute, (byte)t.Hour, (byte)t.Month, (byte)(t.Day * 4), (byte)(t.Year - 1985) }.CopyTo(f.Data, 0);
+        }
+
         private static void Load(string path, string key)
         {
+            clock = null;
             frames = new List<(uint, byte[])>();
             dids = new Dictionary<byte, byte[]>();
             didCopies = new Dictionary<byte, (uint, int)>();

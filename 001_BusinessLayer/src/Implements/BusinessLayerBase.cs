@@ -176,7 +176,7 @@ namespace BusinessLayer.Implements
             try
             {
                 SoftwareVersionDTO softwareVersion = GetFirwareVersion();
-                ushort version = ushort.Parse(softwareVersion.Version);
+                ushort.TryParse(softwareVersion.Version, out ushort version); // not received: 0, as on a PCANException
                 return version;
             }
             catch (PCANException)

@@ -28,16 +28,16 @@ namespace BusinessLayer.Implements
         }
 
         /// <summary>
-        /// Reads the ECU clock from the 0xFEE6 response. Returns default(DateTime) when the day
-        /// field is zero or on a PCANException; callers compare to minute precision.
+        /// Reads the ECU clock from the 0xFEE6 response. Returns default(DateTime) when the day or
+        /// month field is zero or on a PCANException; callers compare to minute precision.
         /// </summary>
         public DateTime GetEcuDate()
         {
             try
             {
                 IDictionary<int, string> frames = _mywriter.WriteMsgGetResponse(0xFEE6);
-                // Any field that is missing or not numeric parses as 0, so a bad day field takes
-                // the day == 0 branch below.
+                // Any field that is missing or not numeric parses as 0, so a bad day or month field
+                // takes the "no clock" branch below.
                 int day = ParseFromString(DeviceUtil.GetValue(frames, 962));
                 int month = ParseFromString(DeviceUtil.GetValue(frames, 963));
                 int year = ParseFromString(DeviceUtil.GetValue(frames, 964)); ;
@@ -45,9 +45,9 @@ namespace BusinessLayer.Implements
                 int minute = ParseFromString(DeviceUtil.GetValue(frames, 960));
                 int second = ParseFromString(DeviceUtil.GetValue(frames, 959));
 
-                // A day of zero cannot build a DateTime, so it is treated as "no clock" rather
-                // than letting the constructor throw.
-                if (day == 0) { return new DateTime(); }
+                // A day or month of zero cannot build a DateTime, so it is treated as "no clock"
+                // rather than letting the constructor throw.
+                if (day == 0 || month == 0) { return new DateTime(); }
 
 
                 return new DateTime(year, month, day, hour, minute, second);

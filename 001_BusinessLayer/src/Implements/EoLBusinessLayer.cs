@@ -589,11 +589,12 @@ namespace BusinessLayer.Implements
         /// <summary>
         /// Turns inflation on, waits 20 s, then polls once per second for up to 160 s until
         /// tyrePressureStatus is "1". Inflation is then turned off whether or not that status was
-        /// reached.
+        /// reached; the check passes only if it was reached and the turn-off was sent.
         /// </summary>
         async Task<ResponseEolDTO> IEoLBusinessLayer.TurnOnInflationAndCheckPressure()
         {
-            ResponseEolDTO response = new ResponseEolDTO();
+            ResponseEolDTO response = new ResponseEolDTO() { responseStatus = false }; // inflation not turned on: failed
+            bool reached = false;
 
             if (TurnOnInflation())
             {
@@ -607,14 +608,12 @@ namespace BusinessLayer.Implements
 
                     if (!CheckConnectionUSB()) { return new ResponseEolDTO() { responseStatus = false, message = Resources.ConnectionFailed }; }
                     var Ebs =  GetElectronicBrakeSystem();
-                    if (Ebs.tyrePressureStatus == "1") break;
+                    if (Ebs.tyrePressureStatus == "1") { reached = true; break; }
                     await Task.Delay(1000);
                 }
 
-                // The result reflects only the turn-off command, not whether the target pressure
-                // was reached.
-                response.responseStatus = TurnOffInflation();
-                response.message = DeviceConstants.CONNECTION_FAILED;
+                response.responseStatus = TurnOffInflation() && reached;
+                response.message = reached ? DeviceConstants.CONNECTION_FAILED : DeviceConstants.TYRE_PRESSURE_NOT_REACHED;
             }
             
 

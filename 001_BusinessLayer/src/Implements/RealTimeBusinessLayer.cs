@@ -72,14 +72,17 @@ namespace BusinessLayer.Implements
             {
                     if (CheckConnectionUSB())
                     {
+                    // Filled apart and then swapped in, so GetRealTimeData never returns a half-updated set.
+                    RealTimeDTO realTimeDTO = new RealTimeDTO();
                     ElectronicBrakeSystemDTO ebsElements = GetElectronicBrakeSystem();
-                    _realTimeDTO.SupplyPressure = ebsElements.supplyPressure;
-                    _realTimeDTO.OutputPressure = ebsElements.outputPressure;
-                    _realTimeDTO.LeakageAirFlow = GetLeakage(true);
+                    realTimeDTO.SupplyPressure = ebsElements.supplyPressure;
+                    realTimeDTO.OutputPressure = ebsElements.outputPressure;
+                    realTimeDTO.LeakageAirFlow = GetLeakage(true);
 
                     // Data read while the link dropped is discarded, so partial values are not
                     // shown.
-                    if (!CheckConnectionUSB()) _realTimeDTO = new RealTimeDTO();
+                    if (!CheckConnectionUSB()) realTimeDTO = new RealTimeDTO();
+                    _realTimeDTO = realTimeDTO;
 
                     }
                     else
@@ -116,7 +119,7 @@ namespace BusinessLayer.Implements
                 realTimeDTO.TyrePressureStatus = ebsElements.tyrePressureStatus;
 
                 EcuStatusDTO ecuStatusDTO = GetEcuState(true);
-                realTimeDTO.EcuStatus = ebsElements.tyrePressureStatus;
+                realTimeDTO.EcuStatus = ecuStatusDTO.ErrorBits;
                 realTimeDTO.ElectrovalveStateError = ecuStatusDTO.ElectrovalveErrorState;
 
 
@@ -240,6 +243,7 @@ namespace BusinessLayer.Implements
         /// </summary>
         public void StartRead()
         {
+            cancellationTokenSource?.Cancel(); // a second start cancels the first reader too, so abortRead ends both
             cancellationTokenSource = new CancellationTokenSource();
             CancellationToken cancellationToken = cancellationTokenSource.Token;
 

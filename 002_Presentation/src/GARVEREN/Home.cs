@@ -108,7 +108,7 @@ namespace GARVEREN
                 string msg = "PCAN FAILURE";
                 if (!string.IsNullOrEmpty(e.Message))
                     msg = e.Message;
-                MessageBoxAdv.Show(e.Message, "INFORMATION", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBoxAdv.Show(msg, "INFORMATION", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             catch (Exception e)
             {
@@ -333,8 +333,8 @@ namespace GARVEREN
         /// Runs on construction and every 2 s. The light turns green only when the adapter answers
         /// and the device answers both checks. Example: adapter plugged in but no device gives
         /// status true against stored false, so the change branch runs. The device check forces
-        /// status back to false, and false is stored. The next poll sees the same difference, so
-        /// while the device stays silent the Info tab is clicked again on every poll.
+        /// status back to false, and false is stored. The next poll sees the same difference and
+        /// runs the checks again, but the Info tab is clicked only when the light changes.
         /// </summary>
         public void CheckUsbStatus()
         {
@@ -348,7 +348,8 @@ namespace GARVEREN
                     _realTimeUC.abortReading();
                 }
 
-                // Only a change of state runs the full device check and moves the user to Info.
+                // Only a change of state runs the full device check, and only a change of the light
+                // moves the user to Info.
                 // Steady polls only repeat CheckTirePilot, and estadoTPIQ becomes true only in
                 // this branch.
                 if (!_realTimeBusinessLayer.CheckTirePilot())
@@ -366,8 +367,11 @@ namespace GARVEREN
                         _realTimeUC.abortReading();
                     }
                 }
-                btnInfo.PerformClick();
-                btnInfo.Focus();
+                if (status != statusUSB)
+                {
+                    btnInfo.PerformClick();
+                    btnInfo.Focus();
+                }
 
             }else
             {
@@ -788,7 +792,7 @@ namespace GARVEREN
             btnLegal.TabIndex = 6;
             ttTabs.SetToolTip(btnLegal, Resources.toolTipLegal);
             btnLegal.UseVisualStyleBackColor = false;
-            ttTabs.SetToolTip(btnLegal, "Legal");
+            ttTabs.SetToolTip(btnLegal, Resources.toolTipLegal);
             
             btnLegal.Click += btnLegal_Click;
             

@@ -28,6 +28,10 @@ namespace GARVEREN
 
         public static bool createdNew;
 
+        // Kept in a field so that its handle stays open, and the check below in force, while the
+        // program runs.
+        private static Mutex mutex;
+
         // Global variables
         public static bool restartApp = false;
         private static bool restartNow = false;
@@ -114,7 +118,7 @@ namespace GARVEREN
             // createdNew first holds whether another process's mutex already exists. Only when
             // none exists does this process create and own the mutex, and createdNew then reads
             // true. Otherwise it is forced to false so the "already running" branch is taken.
-            createdNew = Mutex.TryOpenExisting(mutexName, out var mutex);
+            createdNew = Mutex.TryOpenExisting(mutexName, out var existing);
 
             if (createdNew==false)
             {
@@ -138,11 +142,13 @@ namespace GARVEREN
             }
 
             // Any start that finds the flag deletes it and restarts once instead of opening Home.
-            // The mutex is released first so the new process can create it.
+            // The mutex is released and its handles closed first so the new process can create it.
             if (File.Exists(restartFlagFilePath))
             {
                 File.Delete(restartFlagFilePath);
                 mutex.ReleaseMutex();
+                mutex.Dispose();
+                existing?.Dispose();
                 Thread.Sleep(500);
                 RestartApplication();
             }

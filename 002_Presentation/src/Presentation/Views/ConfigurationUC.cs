@@ -67,6 +67,7 @@ namespace Presentation.Views
         /// </summary>
         public void StartTimerDateTime()
         {
+            updateTimer?.Dispose(); // the timer of the last visit would keep overwriting the user's edit
             updateTimer = new System.Windows.Forms.Timer();
             updateTimer.Interval = 1000;
             updateTimer.Tick += new EventHandler(this.UpdateTime);
@@ -204,10 +205,11 @@ namespace Presentation.Views
                 }
 
                 // This matches the level-2 rule in SetAuthorizationInComponents that enables the
-                // date picker.
+                // date picker. While the picker still follows the PC clock the user has picked no
+                // date, and nothing is written.
                 if (_authBusinessLayer.license.Level > 1)
                 {
-                    if (initialDateTime != dtpTimeAndDate.Value)
+                    if (!updateTimer.Enabled && initialDateTime != dtpTimeAndDate.Value)
                     {
                         dateTimeChanged = true;
                         updatedDateTime = dtpTimeAndDate.Value;
@@ -242,9 +244,9 @@ namespace Presentation.Views
 
                 Program.Refresh();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBoxAdv.Show(ex.Message, Recursos.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -392,7 +394,8 @@ namespace Presentation.Views
 
         private void numPSetPoint_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar < 30 || e.KeyChar > 40)
+            // Digits, the decimal separator and control keys such as Backspace.
+            if (!char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar) && e.KeyChar.ToString() != CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator)
             {
                 e.Handled = true;
             }
@@ -423,8 +426,9 @@ namespace Presentation.Views
 
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Kept so that Cancel can restore the culture that was active.
+            // Kept so that Cancel can restore the culture and the selection that were active.
             CultureInfo oldCi = Thread.CurrentThread.CurrentUICulture;
+            int oldS = selectedS;
             // Reselecting the active index does nothing. This also lets the reassignment after the
             // rebuild below pass without a second prompt.
             if (((ComboBox)sender).SelectedIndex == selectedS)
@@ -465,6 +469,8 @@ namespace Presentation.Views
             if (result == DialogResult.Cancel)
             {
                 Thread.CurrentThread.CurrentUICulture = oldCi;
+                selectedS = oldS;
+                ((ComboBox)sender).SelectedIndex = oldS;
             }
             else
             {

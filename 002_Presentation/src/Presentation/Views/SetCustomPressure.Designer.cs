@@ -44,7 +44,7 @@ namespace Presentation.Views
             numPressure.BeforeTouchSize = new System.Drawing.Size(137, 27);
             numPressure.DecimalPlaces = 1;
             numPressure.Increment = new decimal(new int[] { 1, 0, 0, 65536 });
-            numPressure.Maximum = new decimal(new int[] { 90, 0, 0, 65536 });
+            numPressure.Maximum = new decimal(new int[] { 93, 0, 0, 65536 });
             numPressure.Minimum = new decimal(new int[] { 750, 0, 0, 131072 });
             numPressure.Name = "numPressure";
             ttSetPressure.SetToolTip(numPressure, "Range allowed: 7,50 to 9,30 BAR");
