@@ -49,7 +49,7 @@ namespace Tests
         public void DtcListJoinsStoredAndErrorBitDtcsAndResetClearsTheStoredOnes()
         {
             var dtcs = Support.Services().Get<IDtcAndEventsBusinessLayer>();
-            var list = dtcs.GetEol();
+            var list = dtcs.GetDTCs();
             // Two DTCs from the ECU (active, stored) and error bits 0 and 20.
             Assert.Equal(4, list.Count);
             Assert.Equal(new[] { 0, 20 }, list.Skip(2).Select(d => d.DtcKey));
@@ -57,7 +57,7 @@ namespace Tests
             Assert.Contains(list.Take(2), d => d.DiagnosticTroubleCode == "400023/1");
 
             Assert.True(dtcs.ResetDTC());
-            Assert.Equal(new[] { 0, 20 }, dtcs.GetEol().Select(d => d.DtcKey));
+            Assert.Equal(new[] { 0, 20 }, dtcs.GetDTCs().Select(d => d.DtcKey));
         }
 
         [Fact]

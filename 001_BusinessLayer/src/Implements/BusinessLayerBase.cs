@@ -25,7 +25,7 @@ namespace BusinessLayer.Implements
 
         protected bool CheckConnectionToIpIQ()
         {
-            string result = "";
+            string result;
 
             #region nuevo metodo (muy rápido)
             // 1º Intento
@@ -229,14 +229,10 @@ namespace BusinessLayer.Implements
         {
             try
             {
-                string serialnumber = "";
-
                 var messageNumber1 = _reader.GetResponseMessage(0xFF07);
                 var messageNumber2 = _reader.GetResponseMessage(0xFF08);
 
-                serialnumber = DeviceUtil.GetValue(messageNumber1, 516110) + DeviceUtil.GetValue(messageNumber2, 516111);
-
-                return serialnumber;
+                return DeviceUtil.GetValue(messageNumber1, 516110) + DeviceUtil.GetValue(messageNumber2, 516111);
             }
             catch (PCANException)
             {
@@ -248,12 +244,8 @@ namespace BusinessLayer.Implements
         {
             try
             {
-                string productMark = "";
-
                 var messageNumber1 = _reader.GetResponseMessage(0xFF07);
-                productMark = DeviceUtil.GetValue(messageNumber1, 516114);
-
-                return productMark;
+                return DeviceUtil.GetValue(messageNumber1, 516114);
             }
             catch (PCANException)
             {
@@ -330,9 +322,8 @@ namespace BusinessLayer.Implements
                 var seconds = CustomPad(DeviceUtil.GetValue(dataMessage, 959));
                 var date = day + "-" + month + "-" + year + " " + hour + ":" + minutes + ":" + seconds;
 
-                string eolResult = "";
                 dataMessage = _reader.GetResponseMessage(0xFF04, false);
-                eolResult = DeviceUtil.GetValue(dataMessage, 516108);
+                string eolResult = DeviceUtil.GetValue(dataMessage, 516108);
 
                 if (string.IsNullOrEmpty(eolResult) || eolResult == "0")
                     return Recursos.Resources.EoLNotRealised;
@@ -422,10 +413,7 @@ namespace BusinessLayer.Implements
         {
             try
             {
-                string powerSupply = string.Empty;
-
-                powerSupply = DeviceUtil.GetValue(_reader.GetResponseMessage(0xFEF7), 168);
-                return powerSupply;
+                return DeviceUtil.GetValue(_reader.GetResponseMessage(0xFEF7), 168);
             }
             catch (PCANException)
             {
@@ -457,8 +445,7 @@ namespace BusinessLayer.Implements
         {
             try
             {
-                string leakage = "";
-                leakage = DeviceUtil.GetValue(_reader.FlushChannelAndGetResponseMessage(0xFF05), 516101);
+                string leakage = DeviceUtil.GetValue(_reader.FlushChannelAndGetResponseMessage(0xFF05), 516101);
                 if (string.IsNullOrEmpty(leakage))
                 {
                     leakage = DeviceUtil.GetValue(_reader.GetResponseMessage(0xFF05, false), 516101);
@@ -547,7 +534,7 @@ namespace BusinessLayer.Implements
             }
         }
 
-        protected bool getDateAndTimeMessage(System.DateTime updatedSettedTime)
+        protected bool writeDateAndTimeMessage(System.DateTime updatedSettedTime)
         {
             try
             {

@@ -23,7 +23,7 @@ namespace BusinessLayer.Implements
         public bool ConfigureDate(DateTime updatedSettedTime)
         {
 
-            return getDateAndTimeMessage(updatedSettedTime);
+            return writeDateAndTimeMessage(updatedSettedTime);
 
         }
 

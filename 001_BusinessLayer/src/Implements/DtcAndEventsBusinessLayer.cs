@@ -21,7 +21,7 @@ namespace BusinessLayer.Implements
         /// Builds the full fault list: stored DTCs of kinds 1, 2 and 4 in that order, then DTCs
         /// derived from the current error bits.
         /// </summary>
-        public List<Nm257Translator.Implements.Nm257Translator.DTCDTO> GetEol()
+        public List<Nm257Translator.Implements.Nm257Translator.DTCDTO> GetDTCs()
         {
             Nm257Translator.Implements.Nm257Translator n = new Nm257Translator.Implements.Nm257Translator();
             List<Nm257Translator.Implements.Nm257Translator.DTCDTO> r = new List<Nm257Translator.Implements.Nm257Translator.DTCDTO>();
@@ -51,12 +51,12 @@ namespace BusinessLayer.Implements
         public EcuStatusDTO GetErrorBits()
         {
             EcuStatusDTO status = new EcuStatusDTO();
-            int race = 0;
+            int attempt = 0;
             do
             {
                 status = GetEcuState(true);
-                race++;
-            } while (string.IsNullOrEmpty(status.ErrorBits)&& race < 50);
+                attempt++;
+            } while (string.IsNullOrEmpty(status.ErrorBits)&& attempt < 50);
             return status;
         }
         public bool ResetDTC()

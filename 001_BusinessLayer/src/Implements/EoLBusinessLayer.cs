@@ -142,19 +142,18 @@ namespace BusinessLayer.Implements
         {
             ResponseEolDTO EoL = new ResponseEolDTO();
 
-            ServiceResponseDTO serviceResponseDTO1 = base.RequestTirePressure(retry);
+            ServiceResponseDTO serviceResponseDTO = base.RequestTirePressure(retry);
 
             // A positive reply whose IdentifierData does not parse as a float still leaves
             // responseStatus at its default.
-            if (serviceResponseDTO1.ResponseCode.Equals(Convert.ToString((int)SID.WRITEDATA_BY_IDENTIFIER_RESPONSE_POSITIVE_6E_62)))
+            if (serviceResponseDTO.ResponseCode.Equals(Convert.ToString((int)SID.WRITEDATA_BY_IDENTIFIER_RESPONSE_POSITIVE_6E_62)))
             {
 
-                string serviceResponseDTO = serviceResponseDTO1.IdentifierData;
-                float preu = 0;
+                float pressure = 0;
 
-                if (float.TryParse(serviceResponseDTO, out preu))
+                if (float.TryParse(serviceResponseDTO.IdentifierData, out pressure))
                 {
-                    EoL.value = preu;
+                    EoL.value = pressure;
                     EoL.responseStatus = true;
                 }
 
@@ -162,11 +161,11 @@ namespace BusinessLayer.Implements
             else
             {
                 EoL.responseStatus = false;
-                if (int.Parse(serviceResponseDTO1.ResponseCode) == (int)SID.INCORRECT_MESSAGE_LENGTH_OR_INVALID_FORMAT_NRC_13)
+                if (int.Parse(serviceResponseDTO.ResponseCode) == (int)SID.INCORRECT_MESSAGE_LENGTH_OR_INVALID_FORMAT_NRC_13)
                 {
                     EoL.message = DeviceConstants.INCORRECT_MSG_LENGTH_OR_INVALID_FORMAT;
                 }
-                else if (int.Parse(serviceResponseDTO1.ResponseCode) == (int)SID.REQUEST_OUT_OF_RANGE_NR31)
+                else if (int.Parse(serviceResponseDTO.ResponseCode) == (int)SID.REQUEST_OUT_OF_RANGE_NR31)
                 {
                     EoL.message = DeviceConstants.REQUEST_OUT_RANGE;
                 }
@@ -311,10 +310,10 @@ namespace BusinessLayer.Implements
         public ResponseEolDTO CancelEoLTest()
         {
             ResponseEolDTO EoL = new ResponseEolDTO();
-           ushort License = 1;
+           ushort userId = 1;
               // The user id must fit a ushort (0–65535), because that is what gets written to the
               // ECU.
-              if(!ushort.TryParse(_auth.license.UserId,out License))
+              if(!ushort.TryParse(_auth.license.UserId,out userId))
             {
 
                 EoL.responseStatus = false;
@@ -326,7 +325,7 @@ namespace BusinessLayer.Implements
 
            // The ECU clock is set first so the EOL record gets the current time. The read-back
            // below verifies the write before anything is stored.
-           getDateAndTimeMessage(fechaAntes);
+           writeDateAndTimeMessage(fechaAntes);
 
             Thread.Sleep(50);
             
@@ -352,7 +351,7 @@ namespace BusinessLayer.Implements
             }
             
 
-            if(!CancelEOL(License))
+            if(!CancelEOL(userId))
             {
                 EoL.responseStatus = false;
                 EoL.message = DeviceConstants.LICENCE_DONT_SAVED;
@@ -361,12 +360,12 @@ namespace BusinessLayer.Implements
 
            
             int maxAttempt = 3;
-            int race = 0;
+            int attempt = 0;
             //Nos salimos cuando a onceste respuesta sin resetear entre medio
             ResponseEolDTO responseEolDTO = new ResponseEolDTO();
              // The bound is <= 3, so there are up to four reboot attempts. Only a missing response
              // is retried, each after 4.2 s. Any other refusal returns at once.
-             for (race = 0; race <= maxAttempt; race++)
+             for (attempt = 0; attempt <= maxAttempt; attempt++)
             {
                 responseEolDTO = RequestReboot();
                 if (responseEolDTO.responseStatus == false)
@@ -374,7 +373,7 @@ namespace BusinessLayer.Implements
                     if (responseEolDTO.message == DeviceConstants.RESPONSE_NOT_FOUND_EXCEPTION)
                     {
                         Thread.Sleep(4200);
-                        if (race == 3) return responseEolDTO;
+                        if (attempt == maxAttempt) return responseEolDTO;
                     }
                     else
                     {
@@ -389,15 +388,15 @@ namespace BusinessLayer.Implements
                 }
             }
            
-            int maxAttemp = 3;
-            int race1 = 0;
+            int maxReadAttempt = 3;
+            int readAttempt = 0;
             float value = 0;
             float val = 0;
 
 
             // Up to three reads. Only an unparseable EolOKTest retries; any parsed value ends the
             // loop.
-            for (race1 = 0; race1 < maxAttemp; race1++)
+            for (readAttempt = 0; readAttempt < maxReadAttempt; readAttempt++)
             {
                 EolDTO responseStaticDTO = GetEOLData();
                 if (float.TryParse(responseStaticDTO.EolOKTest, out val))
@@ -443,8 +442,8 @@ namespace BusinessLayer.Implements
         public ResponseEolDTO SuccesfulEOLTests()
         {
             ResponseEolDTO EoL = new ResponseEolDTO();
-            ushort License = 1;
-            if (!ushort.TryParse(_auth.license.UserId, out License))
+            ushort userId = 1;
+            if (!ushort.TryParse(_auth.license.UserId, out userId))
             {
 
                 EoL.responseStatus = false;
@@ -468,7 +467,7 @@ namespace BusinessLayer.Implements
 
             DateTime fechaAntes = DateTime.Now;
 
-            getDateAndTimeMessage(fechaAntes);
+            writeDateAndTimeMessage(fechaAntes);
 
             Thread.Sleep(50);
 
@@ -493,7 +492,7 @@ namespace BusinessLayer.Implements
 
             if (configurable)
             {
-                if (!SetEOL(License))
+                if (!SetEOL(userId))
                 {
                     EoL.responseStatus = false;
                     EoL.message = DeviceConstants.LICENCE_DONT_SAVED;
@@ -503,11 +502,11 @@ namespace BusinessLayer.Implements
 
 
             int maxAttempt = 3;
-            int race = 0;
+            int attempt = 0;
             //Nos salimos cuando a onceste respuesta sin resetear entre medio
             ResponseEolDTO responseEolDTO = new ResponseEolDTO();
             // Up to four reboot attempts; only a missing response is retried.
-            for (race = 0; race <= maxAttempt; race++)
+            for (attempt = 0; attempt <= maxAttempt; attempt++)
             {
                 responseEolDTO = RequestReboot();
                 if (responseEolDTO.responseStatus == false)
@@ -515,7 +514,7 @@ namespace BusinessLayer.Implements
                     if (responseEolDTO.message == DeviceConstants.RESPONSE_NOT_FOUND_EXCEPTION)
                     {
                         Thread.Sleep(4200);
-                        if (race == 3) return responseEolDTO;
+                        if (attempt == maxAttempt) return responseEolDTO;
                     }
                     else
                     {
@@ -529,8 +528,8 @@ namespace BusinessLayer.Implements
                 }
             }
 
-            int maxAttemp = 3;
-            int race1 = 0;
+            int maxReadAttempt = 3;
+            int readAttempt = 0;
             
 
             float value = 0;
@@ -538,7 +537,7 @@ namespace BusinessLayer.Implements
 
 
             // Up to three reads. The loop stops at the first parseable EolOKTest.
-            for (race1 = 0; race1 < maxAttemp; race1++)
+            for (readAttempt = 0; readAttempt < maxReadAttempt; readAttempt++)
             {
                 EolDTO responseStaticDTO = GetEOLData();
                 if (float.TryParse(responseStaticDTO.EolOKTest, out val))

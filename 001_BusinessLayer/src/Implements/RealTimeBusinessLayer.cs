@@ -136,9 +136,7 @@ namespace BusinessLayer.Implements
                     realTimeDTO.ElectrovalveState = electrovalveStateDTO.electrovalveState;
                     realTimeDTO.CANTermination = electrovalveStateDTO.CanTermination;
 
-                    bool t = CheckConnectionToEBS();
-
-                    realTimeDTO.EBSConnection = t.ToString();
+                    realTimeDTO.EBSConnection = CheckConnectionToEBS().ToString();
 
                     realTimeDTO.PowerSupply = GetPowerSupply(true);
 
@@ -168,10 +166,10 @@ namespace BusinessLayer.Implements
                 realTimeDTO.HardwareVersion = hardwareVersionDTO.EcuHardwareVersion;
                 realTimeDTO.SetPointTyrePressure = setpoint.responseStatus == true? setpoint.value.ToString(): string.Empty;
                 realTimeDTO.BootLoaderVersion =formatBootloaderVersion( softwareVersionDTO.Bootloader);
-                string aux = GetBaudRate();
+                string baudRate = GetBaudRate();
                 // Only the 250K code is turned into readable text; other codes are passed through
                 // as is.
-                realTimeDTO.BaudRate =aux == "PCAN_BAUD_250K" ? "250 Kbits/s" : aux;
+                realTimeDTO.BaudRate =baudRate == "PCAN_BAUD_250K" ? "250 Kbits/s" : baudRate;
                 realTimeDTO.ComPort = GetComPort();
                 realTimeDTO.SerialNumber = GetSerialNumber(); 
                 realTimeDTO.EolDate = GetEolDate();

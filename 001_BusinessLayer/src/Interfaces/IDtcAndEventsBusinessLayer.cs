@@ -4,7 +4,7 @@ namespace BusinessLayer.Interfaces
 {
     public interface IDtcAndEventsBusinessLayer
     {
-        List<Nm257Translator.Implements.Nm257Translator.DTCDTO> GetEol();
+        List<Nm257Translator.Implements.Nm257Translator.DTCDTO> GetDTCs();
         EcuStatusDTO GetErrorBits();
         bool ResetDTC();
     }

@@ -23,7 +23,7 @@ namespace GARVEREN
         private UserUC _userUC;
         private Timer updateTimer;
         private Timer updateTimerCross;
-        private EventHandler auxEventHandler;
+        private EventHandler pageUpdateHandler;
         private LoginUC _loginUC;
         private ActivationUC _activationUC;
         private PrivacyPolicyUC _privacyPolicyUC;
@@ -66,7 +66,7 @@ namespace GARVEREN
                 _configurationUC = configurationUC;
                 // A null language selects index 0. A non-numeric value throws FormatException,
                 // which the general catch below reports, and the rest of the setup is skipped.
-                _configurationUC.selectedS = Program.lang == null ? 0 : int.Parse(Program.lang);
+                _configurationUC.selectedLanguage = Program.lang == null ? 0 : int.Parse(Program.lang);
                 _eventsUC = eventsUC;
                 //Always the same order
                 loginUC.DialogResultButtonClicked += LoginUC_DialogResultButtonClicked;
@@ -286,7 +286,7 @@ namespace GARVEREN
         }
         /// <summary>
         /// One timer serves every page. Each tab click swaps which UpdateTimer it drives through
-        /// auxEventHandler, so the handler is attached only when the timer is first created.
+        /// pageUpdateHandler, so the handler is attached only when the timer is first created.
         /// </summary>
         private void StartTimer()
         {
@@ -295,8 +295,8 @@ namespace GARVEREN
                 updateTimer = new Timer();
                 // The visible page's UpdateTimer runs ten times per second on the UI thread.
                 updateTimer.Interval = 100;
-                auxEventHandler = new EventHandler(_infoUC.UpdateTimer);
-                updateTimer.Tick += auxEventHandler;
+                pageUpdateHandler = new EventHandler(_infoUC.UpdateTimer);
+                updateTimer.Tick += pageUpdateHandler;
                 updateTimer.Start();
             }
             else
@@ -401,7 +401,7 @@ namespace GARVEREN
             SfButton btn = sender as SfButton;
             if (btn != null)
             {
-                openedTab = sender as SfButton;
+                openedTab = btn;
                 foreach (Control control in tableLayoutPanel.Controls)
                 {
                     SfButton button = control as SfButton;
@@ -435,8 +435,8 @@ namespace GARVEREN
             // updateTimer must already exist, and only StartTimer creates it.
             updateTimer.Stop();
             // The handler must be removed before the new one is added, or both tab pages would
-            // update on every tick. auxEventHandler keeps the exact delegate so that -= finds it.
-            updateTimer.Tick -= auxEventHandler; //Remove last timer event
+            // update on every tick. pageUpdateHandler keeps the exact delegate so that -= finds it.
+            updateTimer.Tick -= pageUpdateHandler; //Remove last timer event
 
             tabBehaivior(sender);
 
@@ -453,8 +453,8 @@ namespace GARVEREN
             _infoUC.GetStaticInfo();
             Thread.Sleep(40);
 
-            auxEventHandler = new EventHandler(_infoUC.UpdateTimer);
-            updateTimer.Tick += auxEventHandler;
+            pageUpdateHandler = new EventHandler(_infoUC.UpdateTimer);
+            updateTimer.Tick += pageUpdateHandler;
             updateTimer.Start();
             CleanMainPanel();
             ShowInMainPanel(_infoUC);
@@ -463,14 +463,14 @@ namespace GARVEREN
         private void btnRealTime_Click(object sender, EventArgs e)
         {
             updateTimer.Stop();
-            updateTimer.Tick -= auxEventHandler;
+            updateTimer.Tick -= pageUpdateHandler;
 
             // The new handler is attached only after reading has started. tabBehaivior then leaves
             // reading running because this button is btnRealTime.
-            auxEventHandler = new EventHandler(_realTimeUC.UpdateTimer);
+            pageUpdateHandler = new EventHandler(_realTimeUC.UpdateTimer);
             _realTimeUC.RefreshLabels();
             _realTimeUC.startReading();
-            updateTimer.Tick += auxEventHandler;
+            updateTimer.Tick += pageUpdateHandler;
             updateTimer.Start();
 
             CleanMainPanel();

@@ -30,7 +30,7 @@ namespace Presentation.Views
         private float initialSettedPressure = 7.5F;
         private float updatedSettedPressure = 7.5F;
 
-        public int selectedS;
+        public int selectedLanguage;
 
         // Store current panel configuration values
         private DateTime currentConfigurationDateTime;
@@ -428,18 +428,18 @@ namespace Presentation.Views
         {
             // Kept so that Cancel can restore the culture and the selection that were active.
             CultureInfo oldCi = Thread.CurrentThread.CurrentUICulture;
-            int oldS = selectedS;
+            int oldLanguage = selectedLanguage;
             // Reselecting the active index does nothing. This also lets the reassignment after the
             // rebuild below pass without a second prompt.
-            if (((ComboBox)sender).SelectedIndex == selectedS)
+            if (((ComboBox)sender).SelectedIndex == selectedLanguage)
             {
                 return;
             }
 
-            selectedS = ((ComboBox)sender).SelectedIndex;
+            selectedLanguage = ((ComboBox)sender).SelectedIndex;
             // Cases must follow the order of comboBox1's items. Unknown indexes fall back to
             // en-US.
-            switch (selectedS)
+            switch (selectedLanguage)
             {
                 case 0:
                     Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
@@ -469,8 +469,8 @@ namespace Presentation.Views
             if (result == DialogResult.Cancel)
             {
                 Thread.CurrentThread.CurrentUICulture = oldCi;
-                selectedS = oldS;
-                ((ComboBox)sender).SelectedIndex = oldS;
+                selectedLanguage = oldLanguage;
+                ((ComboBox)sender).SelectedIndex = oldLanguage;
             }
             else
             {
@@ -488,7 +488,7 @@ namespace Presentation.Views
                 InitializeComponent();
                 SetValues(currentConfigurationDateTime, currentConfigurationDBCanTermination, currentConfigurationNumPSetPoint);
 
-                comboBox1.SelectedIndex = selectedS;
+                comboBox1.SelectedIndex = selectedLanguage;
 
                 string folderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "GARVEREN");
                 string preferencesFilePath = Path.Combine(folderPath, "Preferences.txt");
@@ -502,7 +502,7 @@ namespace Presentation.Views
                 // ConfigurationUC_Load parses Program.lang as that same index.
                 using (StreamWriter writer = File.CreateText(preferencesFilePath))
                 {
-                    writer.Write(selectedS.ToString());
+                    writer.Write(selectedLanguage.ToString());
                 }
 
                 // The device connection is released before the application restarts in the new

@@ -79,14 +79,14 @@ namespace Presentation.Views
     {
       try
       {
-        var eol = _dtcBusinessLayer.GetEol();
+        var dtcs = _dtcBusinessLayer.GetDTCs();
         // Status bits are read once per refresh and checked for every grouped row.
         EcuStatusDTO ecuStatusDto = _dtcBusinessLayer.GetErrorBits();
 
         // Entries merge by the pair (DtcGroup, Details). Occurrences is the group size, and
         // Severity, code and status come from its first entry. Three entries with the same group
         // and details give one row with Occurrences 3.
-        var sortedDTCs = eol
+        var sortedDTCs = dtcs
           .GroupBy(d => (d.DtcGroup, d.Details))
           .Select(row => new DtcAndEventRowDTO
           {
