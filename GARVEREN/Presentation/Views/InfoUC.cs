@@ -22,8 +22,8 @@ namespace Presentation.Views
 
     public void GetStaticInfo()
     {
-      RealTimeDTO s = _realTimeBusinessLayer.StatusStaticRead();
-      SetValues(0, s.FirmwareVersion, s.HardwareVersion, s.BootLoaderVersion, s.SerialNumber, s.SetPointTyrePressure, s.EolDate, s.ComPort, s.BaudRate);
+      RealTimeDTO data = _realTimeBusinessLayer.StatusStaticRead();
+      SetValues(0, data.FirmwareVersion, data.HardwareVersion, data.BootLoaderVersion, data.SerialNumber, data.SetPointTyrePressure, data.EolDate, data.ComPort, data.BaudRate);
     }
 
     public void UpdateTimer(object sender, EventArgs e)
@@ -32,12 +32,12 @@ namespace Presentation.Views
       busy = true;
       try
       {
-        RealTimeDTO s = _realTimeBusinessLayer.StatusLiveRead(true);
-        SetValues(8, s.EcuDate, s.SupplyPressure, s.OutputPressure, s.VehiclePneumaticSuplyStatus, s.TyrePressureStatus,
-          s.ElectrovalveStateError, s.ElectrovalveLifecycleCounter, s.BoosterLifecycleCounter, s.ElectrovalveState,
-          s.CANTermination == "" ? "" : s.CANTermination == "1" ? Resources.Enabled : Resources.Disabled,
-          s.EBSConnection == "" ? "" : s.EBSConnection == "True" ? Resources.Connected : Resources.Disconnected,
-          s.PowerSupply);
+        RealTimeDTO data = _realTimeBusinessLayer.StatusLiveRead(true);
+        SetValues(8, data.EcuDate, data.SupplyPressure, data.OutputPressure, data.VehiclePneumaticSuplyStatus, data.TyrePressureStatus,
+          data.ElectrovalveStateError, data.ElectrovalveLifecycleCounter, data.BoosterLifecycleCounter, data.ElectrovalveState,
+          data.CANTermination == "" ? "" : data.CANTermination == "1" ? Resources.Enabled : Resources.Disabled,
+          data.EBSConnection == "" ? "" : data.EBSConnection == "True" ? Resources.Connected : Resources.Disconnected,
+          data.PowerSupply);
       }
       finally
       {
